@@ -39,7 +39,7 @@ public class boss2movement : MonoBehaviour {
 	void Update () {
 		if(phase == 0)
 		{
-			transform.position = new Vector3(0f, 1.2f, Mathf.Lerp(0, -5, Time.time));
+			transform.position = new Vector3(0f, 1.2f, Mathf.Lerp(0, -5, Time.time - time));
 			if (Time.time - time >= 1)
 			{
 				phase = 1;
