@@ -32,6 +32,11 @@ public class EnemyTests : Play
 		Assert.Contains(at[1], Waves.spawners.Select(point => point.position));
 		Assert.Equal(at[1] + new Vector3(-1, 0, 1), at[0]);
 		Assert.Equal(at[1] + new Vector3(1, 0, 1), at[2]);
+		// The next squad of the wave comes no sooner than spawnRate later.
+		Seconds(0.4f);
+		Assert.Equal(3, Enemies.Length);
+		Seconds(0.2f);
+		Assert.Equal(6, Enemies.Length);
 	}
 
 	[Fact]
