@@ -186,11 +186,6 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent(type);
 		}
-
-		public Component GetComponentInChildren (Type type)
-		{
-			return gameObject.GetComponentInChildren(type);
-		}
 	}
 
 	public class Behaviour : Component
