@@ -53,10 +53,7 @@ public static class Program
 	static string Preview (string name)
 	{
 		Transform preview = GameObject.Find(name).transform;
-		string shown = "";
-		for (int i = 0; i < 6; i++)
-			if (preview.GetChild(i).gameObject.activeSelf) shown += " Tier" + i;
-		return name + ":" + shown + ", skin " + preview.Find("Tier0").renderer.material.mainTexture.name;
+		return name + ":" + Shown(preview, 0) + ", skin " + preview.Find("Tier0").renderer.material.mainTexture.name;
 	}
 
 	static string LevelLine ()
@@ -66,21 +63,24 @@ public static class Program
 		string line = ship == null ? "no ship" : "ship " + ship.name + " (" + (ship.GetComponent(typeof(spaceShip1Loader)) != null ? "spaceShip1Loader" : "spaceShip2Loader") + ") " + ship.transform.position
 			+ " speed " + Number((ship.GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed)
 			+ " bank " + Number(Signed(ship.transform.Find("Grouped").localRotation.eulerAngles.z))
-			+ " parts" + Parts(ship.transform.Find("Grouped"));
+			+ " parts" + Shown(ship.transform.Find("Grouped"), 1);
 		line += " | enemies " + GameObject.FindGameObjectsWithTag("Enemy").Length + ", bullets " + GameObject.FindGameObjectsWithTag("Bullet").Length;
 		line += " | " + boss.name + " " + boss.transform.position + " heading " + Number(boss.transform.rotation.eulerAngles.y);
-		Animation animation = boss.transform.Find("boss") == null ? null : boss.transform.Find("boss").animation;
+		Transform model = boss.transform.Find("boss");
 		foreach (string clip in new string[] { "Idle", "Attack1", "Attack2", "Attack3", "Attack4" })
-			if (animation != null && animation.IsPlaying(clip)) line += " playing " + clip;
+			if (model != null && model.animation.IsPlaying(clip)) line += " playing " + clip;
 		return line + " | hp bar " + Number(GameObject.Find("hpBar").guiTexture.pixelInset.height)
 			+ ", boss bar " + Number(GameObject.Find("boss bar").guiTexture.pixelInset.height);
 	}
 
-	static string Parts (Transform grouped)
+	/// <summary>
+	/// The parts Tier{first} to Tier5 below parent that are switched on.
+	/// </summary>
+	static string Shown (Transform parent, int first)
 	{
 		string shown = "";
-		for (int i = 1; i < 6; i++)
-			if (grouped.Find("Tier" + i).gameObject.activeSelf) shown += " Tier" + i;
+		for (int i = first; i < 6; i++)
+			if (parent.Find("Tier" + i).gameObject.activeSelf) shown += " Tier" + i;
 		return shown == "" ? " none" : shown;
 	}
 
