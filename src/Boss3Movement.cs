@@ -82,11 +82,13 @@ public class boss3movement : MonoBehaviour
 				// 500 degrees per second for 2 s is about 1000 degrees, roughly 2.8 turns. The
 				// next window eases back to savedShipRotation over 0.5 s.
 				transform.Rotate(Vector3.forward * 500 * Time.deltaTime);
-				// Fires every frame with no cooldown, so the bullet count scales with frame rate.
-				GameObject.Find("bulletPool").GetComponent <bulletPool>().FireBullet(bullet[0], guns[0].position, startingRotation);
-				GameObject.Find("bulletPool").GetComponent <bulletPool>().FireBullet(bullet[0], guns[1].position, startingRotation);
-				
-				lastFire = Time.time;
+				// At most one volley of two bullets per 0.1 s.
+				if(Time.time - lastFire >= 0.1f){
+					GameObject.Find("bulletPool").GetComponent <bulletPool>().FireBullet(bullet[0], guns[0].position, startingRotation);
+					GameObject.Find("bulletPool").GetComponent <bulletPool>().FireBullet(bullet[0], guns[1].position, startingRotation);
+					
+					lastFire = Time.time;
+				}
 			}
 			else if (Time.time - time >= 5.5f && Time.time - time < 6.0f)
 			{

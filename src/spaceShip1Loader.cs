@@ -87,7 +87,7 @@ public class spaceShip1Loader : MonoBehaviour
 		
 		// One speed upgrade gives 8, both or the "GalagaEngine" scene give 10. With neither, or
 		// only the second, speed keeps its previous value (6 by default).
-		if(ss1WT1 && !ss1WT2) {
+		if(ss1WT1 && !ss1WT2 && Application.loadedLevelName != "GalagaEngine") {
 			(GameObject.Find("spaceship").GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed = 8;
 		}
 		else if((ss1WT1 && ss1WT2) || Application.loadedLevelName == "GalagaEngine") {

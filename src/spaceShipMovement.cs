@@ -53,7 +53,6 @@ public class spaceShipMovement : MonoBehaviour
 				moveDirection = new Vector3(goalPosition.x - transform.position.x, 0, goalPosition.z - transform.position.z);
 				
 				moveDirection.Normalize(); 
-				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
 
 			}

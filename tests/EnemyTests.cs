@@ -128,7 +128,7 @@ public class EnemyTests : Play
 		Assert.InRange(Bullets.Length, 2, 14);
 		Assert.Equal(0, Bullets.Length % 2);
 		Seconds(2.4f);
-		Assert.Equal(100, Bullets.Length);
+		Assert.InRange(Bullets.Length, 30, 42);
 		Assert.InRange(Near(Boss.transform.rotation.eulerAngles.z), -10, 10);
 	}
 

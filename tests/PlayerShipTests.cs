@@ -55,6 +55,7 @@ public class PlayerShipTests : Play
 	[InlineData("level1", "ss1WT2", 6)]
 	[InlineData("level1", "ss1WT1 ss1WT2", 10)]
 	[InlineData("GalagaEngine", "", 10)]
+	[InlineData("GalagaEngine", "ss1WT1", 10)]
 	public void Ship1SpeedFollowsTheWingsOrTheScene (string level, string owned, float speed)
 	{
 		Own(owned.Split(' '));
