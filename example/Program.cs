@@ -60,8 +60,8 @@ public static class Program
 	{
 		GameObject ship = GameObject.FindGameObjectWithTag("Player");
 		GameObject boss = GameObject.FindGameObjectWithTag("Boss");
-		string line = ship == null ? "no ship" : "ship " + ship.name + " (" + (ship.GetComponent(typeof(spaceShip1Loader)) != null ? "spaceShip1Loader" : "spaceShip2Loader") + ") " + ship.transform.position
-			+ " speed " + Number((ship.GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed)
+		string line = ship == null ? "no ship" : "ship " + ship.name + " (" + (ship.GetComponent<spaceShip1Loader>() != null ? "spaceShip1Loader" : "spaceShip2Loader") + ") " + ship.transform.position
+			+ " speed " + Number(ship.GetComponent<spaceShipMovement>().speed)
 			+ " bank " + Number(Signed(ship.transform.Find("Grouped").localRotation.eulerAngles.z))
 			+ " parts" + Shown(ship.transform.Find("Grouped"), 1);
 		line += " | enemies " + GameObject.FindGameObjectsWithTag("Enemy").Length + ", bullets " + GameObject.FindGameObjectsWithTag("Bullet").Length;

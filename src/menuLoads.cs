@@ -120,31 +120,31 @@ public class menuLoads : MonoBehaviour {
 		// it is not owned. They use the same part order as the flags above, for example submenu 3
 		// shows Tier1. The next frame resets visibility from the flags, so the preview lasts only
 		// while that submenu is selected.
-		if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 1))
+		if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 1)
 		{
 			transform.Find("Tier3").gameObject.SetActive(true);
 		}
 		else
 		{
-			if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 2))
+			if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 2)
 			{
 				transform.Find("Tier4").gameObject.SetActive(true);
 			}
 			else
 			{
-				if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 3))
+				if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 3)
 				{
 					transform.Find("Tier1").gameObject.SetActive(true);
 				}
 				else
 				{
-					if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 4))
+					if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 4)
 					{
 						transform.Find("Tier2").gameObject.SetActive(true);
 					}
 					else
 					{
-						if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 5))
+						if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 5)
 						{
 							transform.Find("Tier5").gameObject.SetActive(true);
 						}
@@ -157,7 +157,7 @@ public class menuLoads : MonoBehaviour {
 		sellectedSS1Skin = PlayerPrefs.GetInt("sellectedSS1Skin");
 		// Submenus 11 to 16 preview skins[0] to skins[5] without checking ownership, for example
 		// 13 shows skins[2]. They take priority over the saved skin.
-		if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 11))
+		if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 11)
 		{
 			transform.Find("Tier0").renderer.material.mainTexture = skins[0];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[0];
@@ -173,7 +173,7 @@ public class menuLoads : MonoBehaviour {
 		}
 		else
 		{
-			if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 12))
+			if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 12)
 			{
 				transform.Find("Tier0").renderer.material.mainTexture = skins[1];
 				transform.Find("Tier1").renderer.material.mainTexture = skins[1];
@@ -186,7 +186,7 @@ public class menuLoads : MonoBehaviour {
 			}
 			else
 			{
-				if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 13))
+				if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 13)
 				{
 					transform.Find("Tier0").renderer.material.mainTexture = skins[2];
 					transform.Find("Tier1").renderer.material.mainTexture = skins[2];
@@ -199,7 +199,7 @@ public class menuLoads : MonoBehaviour {
 				}
 				else
 				{
-					if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 14))
+					if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 14)
 					{
 						transform.Find("Tier0").renderer.material.mainTexture = skins[3];
 						transform.Find("Tier1").renderer.material.mainTexture = skins[3];
@@ -212,7 +212,7 @@ public class menuLoads : MonoBehaviour {
 					}
 					else
 					{
-						if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 15))
+						if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 15)
 						{
 							transform.Find("Tier0").renderer.material.mainTexture = skins[4];
 							transform.Find("Tier1").renderer.material.mainTexture = skins[4];
@@ -225,7 +225,7 @@ public class menuLoads : MonoBehaviour {
 						}
 						else
 						{
-							if ((((menugui) (GameObject.Find("Main Camera").GetComponent(typeof(menugui)))).selectedSubMenu == 16))
+							if (GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 16)
 							{
 								transform.Find("Tier0").renderer.material.mainTexture = skins[5];
 								transform.Find("Tier1").renderer.material.mainTexture = skins[5];

@@ -110,15 +110,15 @@ public class menuLoadsSS2 : MonoBehaviour {
 		// Runs after the ownership pass so the tier being browsed shows even when it is not owned;
 		// in the other order it would be hidden again. Needs an object named "Main Camera" with a
 		// menugui component. Example: selectedSubMenu 3 shows Tier3 while ss2GT1 is false.
-		if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 1)
+		if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 1)
 			transform.Find("Tier1").gameObject.SetActive(true);
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 2)
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 2)
 			transform.Find("Tier2").gameObject.SetActive(true);
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 3)
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 3)
 			transform.Find("Tier3").gameObject.SetActive(true);
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 4)
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 4)
 			transform.Find("Tier4").gameObject.SetActive(true);
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 5)
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 5)
 			transform.Find("Tier5").gameObject.SetActive(true);
 		
 		
@@ -127,7 +127,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 		// be previewed. Submenus 41 to 46 map to skins[0] to skins[5]; for example, 43 applies
 		// skins[2].
 		sellectedSS2Skin = PlayerPrefs.GetInt("sellectedSS2Skin");
-		if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 41){
+		if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 41){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[0];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[0];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[0];
@@ -139,7 +139,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 			// levels.
 			transform.Find("Tier0").renderer.material.mainTexture.mipMapBias = -5;
 		}
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 42){
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 42){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[1];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[1];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[1];
@@ -148,7 +148,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 			transform.Find("Tier5").renderer.material.mainTexture = skins[1];
 			transform.Find("Tier0").renderer.material.mainTexture.mipMapBias = -5;
 		}
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 43){
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 43){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[2];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[2];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[2];
@@ -157,7 +157,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 			transform.Find("Tier5").renderer.material.mainTexture = skins[2];
 			transform.Find("Tier0").renderer.material.mainTexture.mipMapBias = -5;
 		}
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 44){
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 44){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[3];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[3];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[3];
@@ -166,7 +166,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 			transform.Find("Tier5").renderer.material.mainTexture = skins[3];
 			transform.Find("Tier0").renderer.material.mainTexture.mipMapBias = -5;
 		}
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 45){
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 45){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[4];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[4];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[4];
@@ -175,7 +175,7 @@ public class menuLoadsSS2 : MonoBehaviour {
 			transform.Find("Tier5").renderer.material.mainTexture = skins[4];
 			transform.Find("Tier0").renderer.material.mainTexture.mipMapBias = -5;
 		}
-		else if((GameObject.Find("Main Camera").GetComponent(typeof(menugui)) as menugui).selectedSubMenu == 46){
+		else if(GameObject.Find("Main Camera").GetComponent<menugui>().selectedSubMenu == 46){
 			transform.Find("Tier0").renderer.material.mainTexture = skins[5];
 			transform.Find("Tier1").renderer.material.mainTexture = skins[5];
 			transform.Find("Tier2").renderer.material.mainTexture = skins[5];

@@ -88,10 +88,10 @@ public class spaceShip1Loader : MonoBehaviour
 		// One speed upgrade gives 8, both or the "GalagaEngine" scene give 10. With neither, or
 		// only the second, speed keeps its previous value (6 by default).
 		if(ss1WT1 && !ss1WT2 && Application.loadedLevelName != "GalagaEngine") {
-			(GameObject.Find("spaceship").GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed = 8;
+			GameObject.Find("spaceship").GetComponent<spaceShipMovement>().speed = 8;
 		}
 		else if((ss1WT1 && ss1WT2) || Application.loadedLevelName == "GalagaEngine") {
-			(GameObject.Find("spaceship").GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed = 10;
+			GameObject.Find("spaceship").GetComponent<spaceShipMovement>().speed = 10;
 		}
 		
 		// A skin is applied only if it is both selected and owned. skins must hold an entry for

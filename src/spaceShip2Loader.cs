@@ -88,10 +88,10 @@ public class spaceShip2Loader : MonoBehaviour
 		// One speed upgrade gives 8 and both give 12. The second alone changes nothing, so the
 		// mover's default of 6 stays.
 		if(ss2WT1 && !ss2WT2) {
-			(GameObject.Find("spaceship").GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed = 8;
+			GameObject.Find("spaceship").GetComponent<spaceShipMovement>().speed = 8;
 		}
 		else if(ss2WT1 && ss2WT2) {
-			(GameObject.Find("spaceship").GetComponent(typeof(spaceShipMovement)) as spaceShipMovement).speed = 12;
+			GameObject.Find("spaceship").GetComponent<spaceShipMovement>().speed = 12;
 		}
 		
 		// The selection counts only when that skin is owned. skins needs entries up to index 5.

@@ -30,10 +30,10 @@ public class spaceShipMovement : MonoBehaviour
 	
 	public void Update ()
 	{	
-		CharacterController chara = GetComponent(typeof(CharacterController)) as CharacterController;
+		CharacterController chara = GetComponent<CharacterController>();
 		
 		// Requires an object named "Main Camera" carrying pauseMenu.
-		if(!(GameObject.Find("Main Camera").gameObject.GetComponent(typeof(pauseMenu)) as pauseMenu).won) {
+		if(!GameObject.Find("Main Camera").gameObject.GetComponent<pauseMenu>().won) {
 			RaycastHit hit;
 			hit = new RaycastHit();
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
@@ -66,7 +66,7 @@ public class spaceShipMovement : MonoBehaviour
 		else {
 			// Runs once: raises the shield and clears steering.
 			if(!won){
-				(gameObject.GetComponentInChildren(typeof(shieldGenerator)) as shieldGenerator).instShield();
+				gameObject.GetComponentInChildren<shieldGenerator>().instShield();
 				won = true;
 				moveDirection = Vector3.zero;
 			}

@@ -25,7 +25,7 @@ public class spaceshipHealth : MonoBehaviour
 		// Float division, so 30 of 120 gives 0.25. It can go negative on overkill.
 		percentage = (health * 1.0f)/(totalHealth * 1.0f);
 		
-		(GameObject.Find("hpBar").GetComponent(typeof(healthBar)) as healthBar).percentage = percentage;
+		GameObject.Find("hpBar").GetComponent<healthBar>().percentage = percentage;
 		
 		if(health <= 0) {
 			Instantiate(explosion, transform.position, transform.rotation);

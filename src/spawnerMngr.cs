@@ -57,7 +57,7 @@ public class spawnerMngr : MonoBehaviour
 	        if (spawnPool[@object, i].active == false) {
 	            spawnPool[@object, i].transform.position = position;
 	            spawnPool[@object, i].transform.rotation = rotation;
-	            (spawnPool[@object, i].transform.GetChild(1).GetComponent(typeof(enemieHealth)) as enemieHealth).health = (enemies[@object].transform.GetChild(1).GetComponent(typeof(enemieHealth)) as enemieHealth).health;
+	            spawnPool[@object, i].transform.GetChild(1).GetComponent<enemieHealth>().health = enemies[@object].transform.GetChild(1).GetComponent<enemieHealth>().health;
 	            spawnPool[@object, i].SetActive(true);
 	            break;
 	            }

@@ -133,23 +133,18 @@ namespace UnityEngine
 
 		public T GetComponent<T> () where T : Component
 		{
-			return (T) GetComponent(typeof(T));
-		}
-
-		public Component GetComponent (Type type)
-		{
-			return components.Find(type.IsInstanceOfType);
+			return (T) components.Find(part => part is T);
 		}
 
 		/// <summary>
 		/// The first such component on this object or an active one below it.
 		/// </summary>
-		public Component GetComponentInChildren (Type type)
+		public T GetComponentInChildren<T> () where T : Component
 		{
 			if (!activeInHierarchy) return null;
-			Component found = GetComponent(type);
+			T found = GetComponent<T>();
 			foreach (Transform child in transform.children)
-				if (found == null) found = child.gameObject.GetComponentInChildren(type);
+				if (found == null) found = child.gameObject.GetComponentInChildren<T>();
 			return found;
 		}
 
@@ -180,11 +175,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 	}
 
