@@ -35,7 +35,6 @@ public class spaceShipMovement : MonoBehaviour
 		// Requires an object named "Main Camera" carrying pauseMenu.
 		if(!GameObject.Find("Main Camera").gameObject.GetComponent<pauseMenu>().won) {
 			RaycastHit hit;
-			hit = new RaycastHit();
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			Debug.DrawRay(ray.origin, ray.direction * 10, Color.yellow);
 			if(Input.GetButton("Fire1")) {

@@ -47,18 +47,18 @@ public class spawnerMngr : MonoBehaviour
 		    }
 	}
 	
-	public void ActivateEnemies (int @object, Vector3 position, Quaternion rotation)
+	public void ActivateEnemies (int enemyType, Vector3 position, Quaternion rotation)
 	{
 		
 		
 		// Reuses the first inactive instance. If all spawnPoolRange instances are active, nothing
 		// spawns.
 		for (i = 0; i < spawnPoolRange; i++) {
-	        if (spawnPool[@object, i].active == false) {
-	            spawnPool[@object, i].transform.position = position;
-	            spawnPool[@object, i].transform.rotation = rotation;
-	            spawnPool[@object, i].transform.GetChild(1).GetComponent<enemieHealth>().health = enemies[@object].transform.GetChild(1).GetComponent<enemieHealth>().health;
-	            spawnPool[@object, i].SetActive(true);
+	        if (spawnPool[enemyType, i].active == false) {
+	            spawnPool[enemyType, i].transform.position = position;
+	            spawnPool[enemyType, i].transform.rotation = rotation;
+	            spawnPool[enemyType, i].transform.GetChild(1).GetComponent<enemieHealth>().health = enemies[enemyType].transform.GetChild(1).GetComponent<enemieHealth>().health;
+	            spawnPool[enemyType, i].SetActive(true);
 	            break;
 	            }
 	    }
